@@ -1,0 +1,7 @@
+namespace Sysato.Module.Mp.Enumerations;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class EnumConsts {
+}
