@@ -9,14 +9,14 @@ using Sysato.Module.Mp.Query;
 namespace Sysato.Module.Mp.Tests;
 
 /// <summary>
-/// Boots the module as the example does, on the MariaDB that .ci/run starts; its rows have ids 9000 to 9099, which it deletes first.
+/// Boots the module as the example does, on the MariaDB that .ci/run starts; the rows that its tests insert are deleted first, by id.
 /// </summary>
 public class ModuleFixture : IDisposable {
 	public ServiceProvider Services { get; } = BootHost.Start(typeof(MpApplicationSetup).Assembly);
 
 	public ModuleFixture() {
 		foreach (var table in new[] { "mp_app", "mp_page", "mp_page_widget", "mp_page_template_widget", "mp_widget_type" }) {
-			this.Execute($"DELETE FROM {table} WHERE id BETWEEN 9000 AND 9099");
+			this.Execute($"DELETE FROM {table} WHERE id IN (9001, 9002, 9011, 9012, 9021)");
 		}
 	}
 
