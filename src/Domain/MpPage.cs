@@ -24,7 +24,7 @@ public class MpPage : MpAggregateRoot {
 	/// </summary>
 	public string Type { get; set; } = default!;
 	/// <summary>
-	/// Unlike its neighbours, this property has no documentation comment.
+	/// 页面地址
 	/// </summary>
 	public string Url { get; set; } = default!;
 
