@@ -25,8 +25,7 @@ public class EFMpQueryBase<TEntity> : IMpQuery<TEntity>, Moonlit.DependencyInjec
 		// compares a property named "IsDeleted" by name, so that property must exist under that
 		// exact name.
 		if (typeof(IDeleteableEntity).IsAssignableFrom(typeof(TEntity))) {
-			Expression<Func<TEntity, bool>> eq = ExpressionUtility.Equals<TEntity, bool>("IsDeleted", false);
-			query = query.Where(eq);
+			query = query.Where(ExpressionUtility.Equals<TEntity, bool>("IsDeleted", false));
 		}
 
 		return query;

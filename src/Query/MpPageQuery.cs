@@ -24,14 +24,12 @@ public class MpPageQuery : Moonlit.DependencyInjection.ITransientDependency {
 	public async Task<List<MpPage>> GetPagesByAppId(long appId) {
 		// The factory runs only on a cache miss. It reads through IMpQuery, so soft-deleted rows
 		// are filtered there if the entity supports it. An app with no pages caches an empty list.
-		var pages = await hybridCache.GetOrCreateAsync(this.GetPagesByAppIdCacheKey(appId), async s => {
+		return await hybridCache.GetOrCreateAsync(this.GetPagesByAppIdCacheKey(appId), async s => {
 			// The query runs synchronously inside the async factory.
 			return mpPageQuery.GetQuery()
 				.Where(x => x.MpAppId == appId)
 				.ToList();
 		}, TimeSpan.FromHours(1));
-
-		return pages;
 	}
 
 	private string GetPagesByAppIdCacheKey(long appId) {
